@@ -15,6 +15,7 @@ public class ADS : MonoBehaviour
     {
         {
             Advertisement.Initialize(gameId, testMode);
+            StartCoroutine(ShowBannerWhenReady());
         }
     }
 

@@ -194,34 +194,34 @@ public class Player : MonoBehaviour
         }
         else if (other.gameObject.CompareTag("Coin150"))
         {
-            PlayerPrefs.SetInt("Coin", Gold + 70);
+            PlayerPrefs.SetInt("Coin", Gold + 150);
         }
         else if (other.gameObject.CompareTag("Coin200"))
         {
-            PlayerPrefs.SetInt("Coin", Gold + 70);
+            PlayerPrefs.SetInt("Coin", Gold + 200);
         }
         else if (other.gameObject.CompareTag("Coin300"))
         {
-            PlayerPrefs.SetInt("Coin", Gold + 70);
+            PlayerPrefs.SetInt("Coin", Gold + 300);
         }
         else if (other.gameObject.CompareTag("Coin500"))
         {
-            PlayerPrefs.SetInt("Coin", Gold + 70);
+            PlayerPrefs.SetInt("Coin", Gold + 500);
         }
         else if (other.gameObject.CompareTag("Coin700"))
         {
-            PlayerPrefs.SetInt("Coin", Gold + 500);
+            PlayerPrefs.SetInt("Coin", Gold + 700);
         }
     }
 
 
     public void Left()
     {
-        transform.Translate(0.33f, 0, 0);
+        transform.Translate(-0.33f, 0, 0);
     }
 
     public void Right()
     {
-        transform.Translate(-0.33f, 0, 0);
+        transform.Translate(0.33f, 0, 0);
     }
 }

@@ -50,10 +50,12 @@ public class ShopTests : EngineTest
     [Test]
     public void BelowPriceBuyButtonsAreNotInteractableAndDebtIsCleared()
     {
-        PlayerPrefs.SetInt("Coin", -5);
+        PlayerPrefs.SetInt("Coin", 499);
         Shop shop = StartShop();
         Assert.IsFalse(shop.InterBuyShield.interactable);
         Assert.IsFalse(shop.InterBuyJump.interactable);
+        PlayerPrefs.SetInt("Coin", -5);
+        shop.gameObject.SendMessage("Update");
         Assert.AreEqual(0, PlayerPrefs.GetInt("Coin"));
     }
 }

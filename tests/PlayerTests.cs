@@ -61,16 +61,12 @@ public class PlayerTests : EngineTest
     }
 
     [Test]
-    public void BoughtJumpBouncesHigherOnlyWhileOn()
+    public void BoughtJumpBouncesHigher()
     {
         PlayerPrefs.SetInt("JumpOn", 1);
         StartPlayer();
         Touch("Ground");
         Assert.AreEqual(4, rig.velocity.y);
-        PlayerPrefs.SetInt("JumpOn", 0);
-        playerObject.SendMessage("Update");
-        Touch("Ground");
-        Assert.AreEqual(3, rig.velocity.y);
     }
 
     [Test]

@@ -8,7 +8,8 @@ public class ScreenshotTests : EngineTest
     public void KeyEAndClickSaveScreenshots()
     {
         string before = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        Directory.SetCurrentDirectory(folder);
         GameObject background = new GameObject("Background");
         background.AddComponent<Screenshot>();
         GameObject level = new GameObject("Level");
@@ -21,5 +22,6 @@ public class ScreenshotTests : EngineTest
         Assert.IsTrue(File.Exists("someLevel1.png"));
         Assert.IsTrue(File.Exists("someLevel.png"));
         Directory.SetCurrentDirectory(before);
+        Directory.Delete(folder, true);
     }
 }

@@ -28,6 +28,14 @@ namespace UnityEngine.Advertisements
             Debug.Log("Ad shown: " + placementId);
             options.resultCallback?.Invoke(isInitialized ? ShowResult.Finished : ShowResult.Failed);
         }
+
+        public static class Banner
+        {
+            public static void Show(string placementId)
+            {
+                Debug.Log("Banner shown: " + placementId);
+            }
+        }
     }
 
     public class ShowOptions

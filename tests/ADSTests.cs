@@ -28,6 +28,6 @@ public class ADSTests : EngineTest
         ads.AddComponent<ADS>();
         ads.SendMessage("Start");
         Console.SetOut(before);
-        StringAssert.Contains("bannerPlacement", console.ToString());
+        StringAssert.Contains("Banner shown: bannerPlacement", console.ToString());
     }
 }

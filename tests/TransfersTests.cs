@@ -42,12 +42,12 @@ public class TransfersTests : EngineTest
     [Test]
     public void ReachedMissionPaysAndShowsTheNext()
     {
-        PlayerPrefs.SetInt("ScoreLastGame", 1000);
+        PlayerPrefs.SetInt("ScoreLastGame", 1500);
         Transfers transfers = StartMenu();
-        Assert.AreEqual("Mission 1 Score: 1000/1000", transfers.mission.text);
+        Assert.AreEqual("Mission 1 Score: 1500/1000", transfers.mission.text);
         Assert.AreEqual(100, PlayerPrefs.GetInt("Coin"));
         transfers.gameObject.SendMessage("Update");
-        Assert.AreEqual("Mission 2 Score: 1000/1500", transfers.mission.text);
+        Assert.AreEqual("Mission 2 Score: 0/1500", transfers.mission.text);
         Assert.AreEqual(100, PlayerPrefs.GetInt("Coin"));
     }
 

@@ -35,7 +35,7 @@ public class ADS : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
         }
-        Advertisement.Show(placementId);
+        Advertisement.Banner.Show(placementId);
     }
 
     IEnumerator OnUnityAdsReady(string placementId)

@@ -32,6 +32,7 @@ public class Transfers : MonoBehaviour
     void Update()
     {
         GoldCount = PlayerPrefs.GetInt("Coin");
+        missionCount = PlayerPrefs.GetInt("ScoreLastGame");
         Gold.text = "" + GoldCount;
         TopScoreText.text = "Top Score: " + TopScore;
         M[0] = PlayerPrefs.GetInt("Mission0Complete");

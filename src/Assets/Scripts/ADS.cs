@@ -13,10 +13,8 @@ public class ADS : MonoBehaviour
     int CoinPrev;
     void Start()
     {
-        {
-            Advertisement.Initialize(gameId, testMode);
-            StartCoroutine(ShowBannerWhenReady());
-        }
+        Advertisement.Initialize(gameId, testMode);
+        StartCoroutine(ShowBannerWhenReady());
     }
 
     // Update is called once per frame
@@ -27,7 +25,7 @@ public class ADS : MonoBehaviour
 
     public void ShowAdReward()
     {
-        StartCoroutine(OnUnityAdsReady(myPlacementId));
+        StartCoroutine(ShowAdWhenReady(myPlacementId));
     }
     IEnumerator ShowBannerWhenReady()
     {
@@ -38,18 +36,16 @@ public class ADS : MonoBehaviour
         Advertisement.Banner.Show(placementId);
     }
 
-    IEnumerator OnUnityAdsReady(string placementId)
+    IEnumerator ShowAdWhenReady(string placementId)
     {
         while (!Advertisement.IsReady(placementId))
         {
             yield return new WaitForSeconds(0.5f);
         }
+        Advertisement.Show(placementId, new ShowOptions
         {
-            Advertisement.Show(placementId, new ShowOptions
-            {
-                resultCallback = HandleShowResult
-            });
-        }
+            resultCallback = HandleShowResult
+        });
     }
 
     void HandleShowResult(ShowResult result)

@@ -42,8 +42,7 @@ public class Player : MonoBehaviour
         JumpOn = PlayerPrefs.GetInt("JumpOn");
         ShieldOn = PlayerPrefs.GetInt("ShieldOn");
         Gold = PlayerPrefs.GetInt("Coin");
-        int i = 0;
-        while (i < Input.touchCount)
+        for (int i = 0; i < Input.touchCount; i++)
         {
             if (Input.GetTouch(i).position.x > screenCenterX)
             {
@@ -54,8 +53,6 @@ public class Player : MonoBehaviour
             {
                 transform.Translate(-0.33f, 0, 0);
             }
-
-            i++;
         }
 
         ScoreCount.text = "Score: " + Score;
@@ -63,12 +60,9 @@ public class Player : MonoBehaviour
         {
             ShieldParticle.SetActive(true);
         }
-        else
+        else if (ShieldOn == 0)
         {
-            if (ShieldOn == 0)
-            {
-                ShieldParticle.SetActive(false);
-            }
+            ShieldParticle.SetActive(false);
         }
 
         if (Input.GetKey(KeyCode.D))

@@ -15,7 +15,7 @@ public class Player : MonoBehaviour
     bool StartFlying2;
     bool StartFlying3;
     bool EndFly;
-    bool StartFalse;
+    bool StartFall;
     int Gold;
     public GameObject ShieldParticle;
     public Text ScoreCount;
@@ -28,7 +28,7 @@ public class Player : MonoBehaviour
         JumpOn = PlayerPrefs.GetInt("JumpOn");
         ShieldOn = PlayerPrefs.GetInt("ShieldOn");
         Gold = PlayerPrefs.GetInt("Coin");
-        StartFalse = false;
+        StartFall = false;
         StartFlying = false;
         rig = GetComponent<Rigidbody>();
         Score = 0;

@@ -2,32 +2,32 @@ using UnityEngine;
 
 public class SpahreSc : MonoBehaviour
 {
-    Rigidbody StartFalseRig;
-    bool StartFalse;
+    Rigidbody rig;
+    bool StartFall;
     // Start is called before the first frame update
     void Start()
     {
-        StartFalse = false;
-        StartFalseRig = GetComponent<Rigidbody>();
+        StartFall = false;
+        rig = GetComponent<Rigidbody>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (StartFalse == true)
+        if (StartFall == true)
         {
-            StartFalseRig.isKinematic = false;
+            rig.isKinematic = false;
         }
         else
         {
-            StartFalseRig.isKinematic = true;
+            rig.isKinematic = true;
         }
     }
     void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.CompareTag("Pls"))
         {
-            StartFalse = true;
+            StartFall = true;
         }
     }
 }
